@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using BusMapProject.BUS.DataAccess;
+using BusMapProject.BUS.DataTransferObject;
+
+
+namespace BusMapProject.BUS.BusinessLogic
+{
+    public class ProcessingROUTEClass
+    {
+        public static List<BusRouteDTO> busroutelist = LoadRouteList();
+        public static List<BUSLineDTO> linelist = loadLineall();
+        public static BUSLineDTO lin = new BUSLineDTO();
+        public static BusStopDTO bst1 = new BusStopDTO();
+        public static BusStopDTO bst2 = new BusStopDTO();
+        public static cPoint bs1 = new cPoint();
+        public static string connectionpoint = "";
+        public static BusRouteDTO getBrByID(int n)
+        {
+            foreach (BusRouteDTO brr in busroutelist)
+            {
+                if (brr.nRouteID == n)
+                {
+                    
+                    return brr;
+                }
+            }
+            return new BusRouteDTO();
+        }
+
+        public static List<string> LoadListRouteName()
+        {
+            List<string> result = new List<string>();
+            List<BusRouteDTO> listroute = new List<BusRouteDTO>();
+            listroute = LoadRouteList();
+            foreach (BusRouteDTO route in listroute)
+            {
+                result.Add(route.strName);
+            }
+            return result;
+        }
+        
+        public static string LoadTable()
+        {
+            List<BusRouteDTO> listroute = new List<BusRouteDTO>();
+            listroute = LoadRouteList();
+            string k = "\n" + "<table width=450 border=1 align=center class=dstram>" + "\n";
+            k += "<tr>" + "\n";
+            k += "<td width=22></td>" + "\n";
+            k += "<td width=32><b>ID</b></td>" + "\n";
+            k += "<td width=127><b>Tên tuyến</b></td>" + "\n";
+            k += "<td width=50><b>Tình trạng</b></td>" + "\n";
+            k += "</tr>" + "\n";
+            foreach (BusRouteDTO route in listroute)
+            {
+                k += "<tr class = enable>" + "\n";
+                k += "<td><a href=DefaultA.aspx?viewtype=stopdetailed><img src=/Images/1349443233_stock_macro-watch-variable.png width=20px title= Xem chi tiết border=0 /></a></td>" + "\n";
+                k += "<td style=color:#333>" + route.nRouteID + "</td>" + "\n";
+                k += "<td style=color:#333>" + WebUtility.HtmlEncode(route.strName) + "</td>" + "\n";
+                k += "<td><a href= # title=Khóa><span style='color:green; font-weight:bold'>Mở </span><img src=/Images/1349458781_tick.png /></a></td>" + "\n";
+                k += " </tr>" + "\n";
+            }
+            k += "</table>" + "\n";
+            return k;
+        }
+        public List<BusRouteDTO> Search(string strRoutename)
+        {
+            return new List<BusRouteDTO>();
+        }
+
+        public static List<BusRouteDTO> LoadRouteList()
+        {
+            DA dta = new DA();
+            List<BusRouteDTO> routelist = new List<BusRouteDTO>();
+            routelist = dta.LoadAllBusRoute();
+            return routelist;
+        }
+
+        public BusRouteDTO LoadRouteDetail(int ID)
+        {
+            return new BusRouteDTO();
+        }
+
+        public string addRoute(List<BusRouteDTO> route)
+        {
+
+            DA dt = new DA();
+            dt.InsertRoute(route);
+            return "Lỗi";
+        }
+
+        public void changeStatus()
+        {
+        }
+
+        public Boolean editRoute(BusRouteDTO route)
+        {
+            return false;
+        }
+        //Load tat ca tuyen duong
+        public static List<BUSLineDTO> loadLineall()
+        {
+            DA lst = new DA();
+            List<BUSLineDTO> lst1 = new List<BUSLineDTO>();
+            lst.LoadLineAll(lst1);
+            return lst1;
+        }
+        //Chon tuyen dường do
+        public static void setlinecontent(int id)
+        {
+
+            foreach (BUSLineDTO linet in linelist)
+            {
+                if (id == linet.LineID)
+                {
+                    lin = linet;
+                    break;
+                }
+            }
+
+            DA bsLst = new DA();
+            bst1 = bsLst.loadBSbyID(lin.sourceNode);
+            bst2 = bsLst.loadBSbyID(lin.targetNode);
+            connectionpoint = bsLst.LoadPointString(id);
+        }
+
+        //0 trả về name-id code của tại điểm guideway
+        public static string getlinecontent(int id, int type)
+        {
+            foreach (BUSLineDTO linet in linelist)
+            {
+                if (id == linet.LineID)
+                {
+                    if (type == 1) return (linet.sourceNode);
+                    if (type == 2) return (linet.targetNode);
+                    if (type == 3) return ("request point list");
+                    break;
+                }
+            }
+            return "check";
+        }
+
+        //1 trả về tên 
+        public static string loadlinecontent(int id, int type)
+        {
+            foreach (BUSLineDTO linet in linelist)
+            {
+                if (id.Equals(linet.LineID))
+                {
+                    if (type == 1) return (linet.sourceNode);
+                    if (type == 2) return (linet.targetNode);
+                    if (type == 3) return ("request point list");
+                    break;
+                }
+            }
+            return "check";
+        }
+
+    }
+}

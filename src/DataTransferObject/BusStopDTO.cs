@@ -1,0 +1,61 @@
+namespace BusMapProject.BUS.DataTransferObject
+{
+    public class BusStopDTO
+    {
+        #region ATTRIBUTE
+        string strBusStopID;
+        string strBusStopName;
+        float fBusStopCoorX;
+        float fBusStopCoorY;
+        int iBusStopStatus;
+        #endregion
+        #region CONSTRUCTOR
+        public BusStopDTO(string ID, string Name, float x, float y,int stt)
+        {
+            strBusStopID = ID;
+            strBusStopName = Name;
+            fBusStopCoorX = x;
+            fBusStopCoorY = y;
+            iBusStopStatus = stt;
+        }
+        public BusStopDTO(string nodein)
+        {
+            strBusStopID = nodein;
+        }
+        public void setnode(string nodein)
+        {
+            strBusStopID = nodein;
+        }
+        public BusStopDTO()
+        {
+        }
+        #endregion
+        /* begin - GET AND SET */
+        public string BusStopID
+        {
+            get { return strBusStopID; }
+            set { strBusStopID = value; }
+        }
+        public string BusStopName
+        {
+            get { return strBusStopName; }
+            set { strBusStopName = value; }
+        }
+        public float BusStopCoorX
+        {
+            get { return fBusStopCoorX; }
+            set { fBusStopCoorX = value; }
+        }
+        public float BusStopCoorY
+        {
+            get { return fBusStopCoorY; }
+            set { fBusStopCoorY = value; }
+        }
+        public int BusStopStatus
+        {
+            get { return iBusStopStatus; }
+            set { iBusStopStatus = value; }
+        }
+        /* end - GET AND SET */
+    }
+}

@@ -1,0 +1,10 @@
+namespace BusMapProject.BUS.DataTransferObject
+{
+    public class FindBusPathDTO
+    {
+        public FindBusPathDTO()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Ajax;
+using BusMapProject.BUS.BusinessLogic;
+using BusMapProject.BUS.DataAccess;
+using BusMapProject.BUS.DataTransferObject;
+
+namespace BusMapProject.BUS.GUI.AdminPackage
+{
+    public class WC_BusStopCreateUI : System.Web.UI.UserControl
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            //registration 
+            Utility.RegisterTypeForAjax(typeof(WC_BusStopCreateUI));
+
+        }
+
+        [AjaxMethod]
+        public string AddNewBusStop(string id, string StrName, string coord)
+        {
+            //value coord break
+            string[] arr;
+            arr = coord.Split(',');
+            float f = float.Parse(arr[0]);
+            float t = float.Parse(arr[1]);
+            BusStopDTO temp = new BusStopDTO();
+            temp.BusStopID = id;
+            temp.BusStopName = StrName;
+            temp.BusStopCoorX = f;
+            temp.BusStopCoorY = t;
+            return ProcessingBUSSTOPClass.addBStop(temp);
+        }
+
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Ajax;
+using BusMapProject.BUS.BusinessLogic;
+using BusMapProject.BUS.DataTransferObject;
+
+namespace BusMapProject.BUS.GUI
+{
+    public class WC_CreateBusStopConnectionUI : System.Web.UI.UserControl
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            String StrResult = "";
+            Utility.RegisterTypeForAjax(typeof(WC_CreateBusStopConnectionUI));
+            FindBusPathBL.LoadAllBusStopBL(ref StrResult);
+        }
+        [AjaxMethod]
+        public string AddNewConnection(string bs1, string bs2, string leng, string coord)
+        {
+
+            if (bs1.Equals(bs2) || coord.Length == 0 || leng.Length == 0)
+            {
+                return "Fail";
+            }
+            try
+            {
+                double.Parse(leng);
+            }
+            catch (FormatException)
+            {
+                return "Fail";
+            }
+            string[] arr;
+            arr = coord.Split(':');
+            List<string> lt = new List<string>();
+            foreach (string u in arr)
+            {
+                lt.Add(u);
+            }
+            List<string> tempx = new List<string>();
+            List<string> tempy = new List<string>();
+            for (int i = 1; i < lt.Count; i++)
+            {
+                string tempa = lt[i];
+                var tempt = tempa.Split(',');
+                tempx.Add(tempt[0]);
+                tempy.Add(tempt[1]);
+            }
+            cPoint ts = new cPoint();
+            int k = 0;
+            foreach (string j in tempx)
+            {
+                ts.addPoint(float.Parse(tempx[k]), float.Parse(tempy[k]));
+                k++;
+            }
+            BUSLineDTO x = new BUSLineDTO(bs1, bs2, double.Parse(leng), ts);
+            return ProcessingCENTERClass.addLine(x);
+        }
+        [AjaxMethod]
+        public System.Array loadBusRoute_CoorX()
+        {
+            return BusRouteBL.arrPointList_CoorX.ToArray();
+        }
+        [AjaxMethod]
+        public System.Array loadBusRoute_CoorY()
+        {
+            return BusRouteBL.arrPointList_CoorY.ToArray();
+        }
+
+    }
+}
