@@ -121,12 +121,6 @@ namespace BusMapProject.BUS.BusinessLogic
             }
             strTable += "</table>" + '\n';
 
-
-            using (StreamWriter outfile = new StreamWriter("D:\\importants.txt"))// Debug cho tui xem chỗ nào bị lỗi
-            {
-                outfile.Write(strTable);
-            }
-
             return strTable;
         }
 
@@ -208,7 +202,7 @@ namespace BusMapProject.BUS.BusinessLogic
         {
             DA da = new DA();
             BusStopDTO bs = new BusStopDTO();
-            bs = da.loadBSbyID(id);//load trạm dựa vào ID
+            bs = da.LoadBustopByID(id);//load trạm dựa vào ID
             if (bs.BusStopStatus != status)
             {
                 bs.BusStopStatus = status;

@@ -120,8 +120,8 @@ namespace BusMapProject.BUS.BusinessLogic
             }
 
             DA bsLst = new DA();
-            bst1 = bsLst.loadBSbyID(lin.sourceNode);
-            bst2 = bsLst.loadBSbyID(lin.targetNode);
+            bst1 = bsLst.LoadBustopByID(lin.sourceNode);
+            bst2 = bsLst.LoadBustopByID(lin.targetNode);
             connectionpoint = bsLst.LoadPointString(id);
         }
 

@@ -63,12 +63,12 @@ namespace BusMapProject.BUS.GUI
         [AjaxMethod]
         public System.Array loadBusRoute_CoorX()
         {
-            return BusRouteBL.arrPointList_CoorX.ToArray();
+            return FindBusPathBL.arrPointList_CoorX.ToArray();
         }
         [AjaxMethod]
         public System.Array loadBusRoute_CoorY()
         {
-            return BusRouteBL.arrPointList_CoorY.ToArray();
+            return FindBusPathBL.arrPointList_CoorY.ToArray();
         }
 
     }

@@ -25,10 +25,6 @@ namespace BusMapProject.BUS.GUI.AdminPackage
                 if (line.sourceNode.Equals(bs1) && line.targetNode.Equals(bs2))
                 {
                     DA da = new DA();
-                    using (StreamWriter writer = new StreamWriter("D:/important.txt"))
-                    {
-                        writer.Write(da.LoadPointString(line.LineID));
-                    }
                     return da.LoadPointString(line.LineID);
                 }
             }
