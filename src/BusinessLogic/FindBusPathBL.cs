@@ -89,11 +89,11 @@ namespace BusMapProject.BUS.BusinessLogic
                             iPointList_Index = dtb.Rows.Count;
                         }
                         else
-                            strMessageLog = "Danh sách đường đi giữa 2 trạm này vẫn chưa cập nhật";
+                            strMessageLog = "Không thể kết nối đến cơ sở dữ liệu";
 
                     }
                     else
-                        strMessageLog = "Không thể kết nối đến cơ sở dữ liệu";
+                        strMessageLog = "Danh sách đường đi giữa 2 trạm này vẫn chưa cập nhật";
                 }
         }
 

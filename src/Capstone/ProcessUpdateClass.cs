@@ -1,11 +1,23 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using BusMapProject.BUS.DataTransferObject;
 using BusMapProject.BUS.DataAccess;
 namespace Capstone
 {
     class ProcessUSERINTERFACEclass
     {
+        //mono src/bin/Capstone.exe <mã trạm đầu> <mã trạm cuối>: tính đường đi và lưu vào cơ sở dữ liệu của site
+        static void Main(string[] args)
+        {
+            if (args.Length != 2)
+            {
+                Console.WriteLine("Cách dùng: mono Capstone.exe <mã trạm đầu> <mã trạm cuối>");
+                return;
+            }
+            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "App_Data"));
+            new ProcessUPDATEClass().Navigate(args[0], args[1]);
+        }
     }
     class ProcessUPDATEClass
     {
@@ -18,7 +30,8 @@ namespace Capstone
             }
             foreach (BUSLineDTO lineelement in line)
             {
-                if (lineelement.sourceNode.Equals(node))
+                //không đi lại trạm đã có trên đường đi
+                if (lineelement.sourceNode.Equals(node) && !lineelement.targetNode.Equals(fnode) && !result.Exists(l => l.targetNode.Equals(lineelement.targetNode)))
                 {
                     result.Add(lineelement);
                     Core(fnode, lineelement.targetNode, result, lnode, line, res);
@@ -36,8 +49,35 @@ namespace Capstone
             a.nodes = reLine.Count + 1;
             res.Add(a);
         }
+        //Lưu 3 kết quả của cặp trạm: quãng đường ngắn nhất, ít trạm nhất, ít tuyến nhất
         public void insertResultToDatabase(List<ResultDTO> res)
         {
+            if (res.Count == 0)
+            {
+                Console.WriteLine("Không có đường đi giữa hai trạm này, không lưu kết quả nào");
+                return;
+            }
+            foreach (ResultDTO r in res)
+            {
+                r.getLength();
+            }
+            string begin = res[0].line[0].sourceNode;
+            string end = res[0].line[res[0].line.Count - 1].targetNode;
+            ResultDTO[] picked = { releaseShortestpath(res), releaseLeast(res), releaseLeastChange(res) };
+            string[] names = { "Quãng đường ngắn nhất", "Ít trạm nhất", "Ít tuyến nhất" };
+            for (int type = 0; type < picked.Length; type++)
+            {
+                List<int> routes = new List<int>();
+                foreach (BUSLineDTO b in picked[type].line)
+                {
+                    routes.Add(picked[type].getroute(b, picked[type].line));
+                }
+                string msg = "";
+                if (ResultDA.InsertResultDA(ref msg, begin, end, type, picked[type].line, routes))
+                    Console.WriteLine(names[type] + ": " + picked[type].printNodeinRoute() + ", tuyến " + string.Join(",", routes) + ", dài " + picked[type].length);
+                else
+                    Console.WriteLine(names[type] + ": lỗi " + msg);
+            }
         }
         public ResultDTO releaseShortestpath(List<ResultDTO> res)
         {
@@ -61,7 +101,7 @@ namespace Capstone
         }
         public ResultDTO releaseLeastChange(List<ResultDTO> res)
         {
-                int k = res[0].getnumber();
+                string k = res[0].getnumber();
                 int j = res[0].change;
                 ResultDTO l = res[0];
                 for (int i = 1; i < res.Count; i++)

@@ -64,6 +64,10 @@ namespace BusMapProject.BUS.DataTransferObject
         public int getroute(BUSLineDTO line, List<BUSLineDTO> linelist)
         {
             int k = 0;
+            if (linelist.Count == 1)
+            {
+                return line.nRoute[0];
+            }
             if (line.LineID == linelist[0].LineID)
             {
                 foreach (var i in line.nRoute)
