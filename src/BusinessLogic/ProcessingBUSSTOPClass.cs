@@ -230,6 +230,7 @@ namespace BusMapProject.BUS.BusinessLogic
 
             DA da = new DA();
             da.UpdateBusStop(bs);
+            bslist = ProcessingBUSSTOPClass.LoadBStopList();
             return "Chỉnh sửa trạm thành công";
         }
     }

@@ -12,7 +12,10 @@ namespace BusMapProject.BUS.BusinessLogic
 
             DA d = new DA();
             if (d.UpdateLine(input) == true)
+            {
+                ProcessingROUTEClass.linelist = ProcessingROUTEClass.loadLineall();
                 return "Sucess";
+            }
             else return "Fail";
         }
         //Them tuyen duong
@@ -21,7 +24,10 @@ namespace BusMapProject.BUS.BusinessLogic
 
             DA d = new DA();
             if (d.InsertLine(input) == true)
+            {
+                ProcessingROUTEClass.linelist = ProcessingROUTEClass.loadLineall();
                 return "Add line sucess";
+            }
             else return "Add line fail";
         }
         //Cau lenh neu kiem tra so ky tu

@@ -68,6 +68,8 @@ namespace BusMapProject.BUS.BusinessLogic
             if ((Int32.Parse(strTimeTravel) / 60) < 15)
             {
                 BusRouteDA.CreateWalkingRouteDA(arrVirtualRoute_BSBegin[iCount].ToString(), arrVirtualRoute_BSEnd[iCount].ToString(), strDistance);
+                ProcessingROUTEClass.linelist = ProcessingROUTEClass.loadLineall();
+                ProcessingROUTEClass.busroutelist = ProcessingROUTEClass.LoadRouteList();
             }    
             iCount++;
         }

@@ -12,7 +12,6 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Web;
-using System.Web.Compilation;
 using System.Web.Script.Serialization;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -66,7 +65,7 @@ namespace Ajax
             Dictionary<string, object> answer = new Dictionary<string, object>();
             try
             {
-                Type type = BuildManager.GetType(context.Request.QueryString["type"], true);
+                Type type = Type.GetType(context.Request.QueryString["type"], true);
                 MethodInfo method = type.GetMethod(context.Request.QueryString["method"]);
                 if (method == null || !method.IsDefined(typeof(AjaxMethodAttribute), false))
                     throw new MissingMethodException(type.Name, context.Request.QueryString["method"]);

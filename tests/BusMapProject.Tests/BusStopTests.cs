@@ -33,6 +33,7 @@ namespace BusMapProject.Tests
             Assert.Equal("Chỉnh sửa trạm thành công", screen.UpdateBusStop("S04", "Công viên Tao Đàn", "10.7745,106.6925"));
             Assert.Equal("Công viên Tao Đàn", ProcessingBUSSTOPClass.LoadBStopDetail("S04", 2));
             Assert.Equal("106.6925", ProcessingBUSSTOPClass.LoadBStopDetail("S04", 4));
+            Assert.Contains(106.6925f, (float[])new WC_BusStopViewListUI().loadAllBusStopCoorY());
 
             Assert.Equal("Trạm S04trùng tọa độ với trạm S01", screen.UpdateBusStop("S04", "X", "10.7725,106.698"));
         }

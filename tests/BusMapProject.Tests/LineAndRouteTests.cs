@@ -27,7 +27,8 @@ namespace BusMapProject.Tests
             WC_BusStopConnectionEditUI edit = new WC_BusStopConnectionEditUI();
             Assert.Equal("Fail BS1 = BS2", edit.EditConnection(added.LineID.ToString(), "S06", "S06", "1", ":1,1"));
             Assert.Equal("Sucess", edit.EditConnection(added.LineID.ToString(), "S01", "S06", "350", ":10.7735,106.7"));
-            Assert.Equal(":10.7735,106.7", new DA().LoadPointString(added.LineID));
+            Assert.Equal(":10.7735,106.7", edit.LoadLineContent(added.LineID, 3));
+            Assert.Equal("350", edit.LoadLineContent(added.LineID, 4));
         }
 
         [Fact]
