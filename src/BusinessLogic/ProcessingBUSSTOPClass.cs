@@ -20,7 +20,7 @@ namespace BusMapProject.BUS.BusinessLogic
 
         public static string LoadDetailBSByID(string id, int type)
         {
-            return "S";
+            return LoadBStopDetail(id, type);
         }
 
 

@@ -55,7 +55,7 @@ namespace BusMapProject.BUS.BusinessLogic
             foreach (BusRouteDTO route in listroute)
             {
                 k += "<tr class = enable>" + "\n";
-                k += "<td><a href=DefaultA.aspx?viewtype=stopdetailed><img src=/Images/1349443233_stock_macro-watch-variable.png width=20px title= Xem chi tiết border=0 /></a></td>" + "\n";
+                k += "<td><a href=DefaultA.aspx?viewtype=routedetailed&id=" + route.nRouteID + "><img src=/Images/1349443233_stock_macro-watch-variable.png width=20px title= Xem chi tiết border=0 /></a></td>" + "\n";
                 k += "<td style=color:#333>" + route.nRouteID + "</td>" + "\n";
                 k += "<td style=color:#333>" + WebUtility.HtmlEncode(route.strName) + "</td>" + "\n";
                 k += "<td><a href= # title=Khóa><span style='color:green; font-weight:bold'>Mở </span><img src=/Images/1349458781_tick.png /></a></td>" + "\n";
@@ -66,7 +66,13 @@ namespace BusMapProject.BUS.BusinessLogic
         }
         public List<BusRouteDTO> Search(string strRoutename)
         {
-            return new List<BusRouteDTO>();
+            List<BusRouteDTO> result = new List<BusRouteDTO>();
+            foreach (BusRouteDTO route in LoadRouteList())
+            {
+                if (route.strName.IndexOf(strRoutename, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                    result.Add(route);
+            }
+            return result;
         }
 
         public static List<BusRouteDTO> LoadRouteList()
@@ -79,14 +85,18 @@ namespace BusMapProject.BUS.BusinessLogic
 
         public BusRouteDTO LoadRouteDetail(int ID)
         {
-            return new BusRouteDTO();
+            return getBrByID(ID);
         }
 
         public string addRoute(List<BusRouteDTO> route)
         {
 
             DA dt = new DA();
-            dt.InsertRoute(route);
+            if (dt.InsertRoute(route))
+            {
+                busroutelist = LoadRouteList();
+                return "Thêm tuyến thành công";
+            }
             return "Lỗi";
         }
 
@@ -96,6 +106,12 @@ namespace BusMapProject.BUS.BusinessLogic
 
         public Boolean editRoute(BusRouteDTO route)
         {
+            DA dt = new DA();
+            if (dt.UpdateRoute(route))
+            {
+                busroutelist = LoadRouteList();
+                return true;
+            }
             return false;
         }
         //Load tat ca tuyen duong

@@ -174,6 +174,13 @@ namespace BusMapProject.BUS.DataAccess
         }
         #endregion
 
+        #region ADMIN
+        public bool CheckAdmin(string username, string pass)
+        {
+            return Convert.ToInt32(Query("SELECT COUNT(*) FROM Admin WHERE UserName = @p0 AND Password = @p1", username, pass).Rows[0][0]) == 1;
+        }
+        #endregion
+
         #region LINE
         public void LoadLineAll(List<BUSLineDTO> list)
         {
@@ -270,6 +277,15 @@ namespace BusMapProject.BUS.DataAccess
                     }
                     routes.Add(route);
                 }
+            }
+        }
+
+        public bool UpdateRoute(BusRouteDTO route)
+        {
+            using (SqliteConnection con = Open())
+            using (SqliteCommand cmd = Command(con, "UPDATE BusRoute SET RouteName = @p1 WHERE RouteID = @p0", new object[] { route.nRouteID, route.strName }))
+            {
+                return cmd.ExecuteNonQuery() == 1;
             }
         }
 

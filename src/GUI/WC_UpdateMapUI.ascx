@@ -12,3 +12,25 @@
     </tr>
     <% } %>
 </table>
+<p id="walk">Tuyến ảo <span id="current"></span>: quãng đường <input id="txtDistance" type="text" />
+    thời gian đi bộ (giây) <input id="txtTime" type="text" />
+    <input id="btnWalk" type="button" value="Lưu" onclick="saveWalk()" /></p>
+<div id="result"></div>
+<script type="text/javascript">
+    var count = <%= UpdateMapBL.arrVirtualRoute_BSBegin.Count %>, done = 0;
+    // Lần lượt từng tuyến ảo; tuyến đi bộ chỉ được tạo khi dưới 15 phút
+    function showCurrent() {
+        var row = document.getElementById('virtualRoutes').rows[done + 1];
+        if (done >= count) document.getElementById('walk').style.display = 'none';
+        else document.getElementById('current').textContent = row.cells[0].textContent + ' → ' + row.cells[2].textContent;
+    }
+    function saveWalk() {
+        WC_UpdateMapUI.CreateWalkingRoute(txtDistance.value, txtTime.value, function (r) {
+            if (r.error) { document.getElementById('result').textContent = r.error; return; }
+            document.getElementById('result').textContent = 'Đã xử lý ' + r.value + '/' + count + ' tuyến ảo';
+            done = r.value;
+            showCurrent();
+        });
+    }
+    showCurrent();
+</script>

@@ -15,6 +15,7 @@ namespace BusMapProject.BUS.GUI
         {
             String strMsg = "";
             String strVirtualMsg = "";
+            Utility.RegisterTypeForAjax(typeof(WC_UpdateMapUI));
 
             FindBusPathBL.LoadAllBusStopBL(ref strMsg);
             if (strMsg != "")
@@ -31,6 +32,13 @@ namespace BusMapProject.BUS.GUI
             {
                 UpdateMapBL.UpdateVirtualRouteBL(ref strVirtualMsg, row);
             }
+        }
+        //Quãng đường và thời gian đi bộ (giây) của tuyến ảo hiện tại; trả về số tuyến ảo đã xử lý
+        [AjaxMethod]
+        public Int32 CreateWalkingRoute(String strDistance, String strTimeTravel)
+        {
+            UpdateMapBL.CreateWalkingRouteBL(strDistance, strTimeTravel);
+            return UpdateMapBL.iCount;
         }
     }
 }

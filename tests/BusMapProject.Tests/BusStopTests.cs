@@ -41,9 +41,10 @@ namespace BusMapProject.Tests
         [Fact]
         public void ChangeStatusLocksAStopOnce()
         {
-            Assert.Equal("Thay đổi tình trạng thành công", ProcessingBUSSTOPClass.changeStatus("S02", 0));
-            Assert.Equal("0", ProcessingBUSSTOPClass.LoadBStopDetail("S02", 5));
-            Assert.Equal("thất bại", ProcessingBUSSTOPClass.changeStatus("S02", 0));
+            WC_BusStopViewDetailUI screen = new WC_BusStopViewDetailUI();
+            Assert.Equal("Thay đổi tình trạng thành công", screen.ChangeStatus("S02", 0));
+            Assert.Equal("0", ProcessingBUSSTOPClass.LoadDetailBSByID("S02", 5));
+            Assert.Equal("thất bại", screen.ChangeStatus("S02", 0));
         }
 
         [Fact]
@@ -58,7 +59,7 @@ namespace BusMapProject.Tests
             Assert.True(0 < s08 && s08 < s07 && s07 < s05, route);
             Assert.DoesNotContain(">S01<", route);
 
-            string found = WebUtility.HtmlDecode(ProcessingBUSSTOPClass.SearchByName("Chợ"));
+            string found = WebUtility.HtmlDecode(new WC_BusStopSearchUI().SearchBusStop("chợ"));
             Assert.Contains("Chợ Bến Thành", found);
             Assert.Contains("Bến xe Chợ Lớn", found);
             Assert.DoesNotContain("Nhà hát", found);

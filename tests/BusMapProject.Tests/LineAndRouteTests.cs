@@ -43,6 +43,33 @@ namespace BusMapProject.Tests
         }
 
         [Fact]
+        public void CreateViewEditAndSearchARoute()
+        {
+            WC_BusRouteCreateUI create = new WC_BusRouteCreateUI();
+            Assert.Equal("Thêm tuyến thành công", create.SaveRoute(91, "Dân Chủ - Bến xe Chợ Lớn", "S08,S07,S05"));
+            Assert.Equal("Lỗi", create.SaveRoute(91, "Trùng số tuyến", "S07,S05"));
+            Assert.Equal("not match", create.SaveRoute(92, "Không có đoạn đường", "S01,S05"));
+
+            ProcessingROUTEClass routes = new ProcessingROUTEClass();
+            BusRouteDTO route = routes.LoadRouteDetail(91);
+            Assert.Equal("S08->S07->S05", route.printNodeinRoute());
+            Assert.Equal("Length = 4600", route.printLength());
+            Assert.Contains("<a href=DefaultA.aspx?viewtype=routedetailed&id=91>", ProcessingROUTEClass.LoadTable());
+
+            Assert.True(new WC_BusRouteEditUI().EditRoute(91, "Tuyến nhanh 91"));
+            Assert.False(new WC_BusRouteEditUI().EditRoute(999, "Không có"));
+            Assert.Equal("Tuyến nhanh 91", routes.LoadRouteDetail(91).strName);
+            Assert.Equal(new[] { 19, 52, 91 }, routes.Search("chợ lớn").Concat(routes.Search("nhanh")).Select(r => r.nRouteID).ToArray());
+        }
+
+        [Fact]
+        public void AdminSignsInOnlyWithTheRightPassword()
+        {
+            Assert.True(new login().Login("admin", "busmap2012"));
+            Assert.False(new login().Login("admin", "sai"));
+        }
+
+        [Fact]
         public void ConnectionScreensReadALineAndCheckLinesBetweenStops()
         {
             WC_BusStopConnectionEditUI edit = new WC_BusStopConnectionEditUI();

@@ -5,6 +5,7 @@ using Xunit;
 using BusMapProject.BUS.BusinessLogic;
 using BusMapProject.BUS.DataAccess;
 using BusMapProject.BUS.DataTransferObject;
+using BusMapProject.BUS.GUI;
 
 namespace BusMapProject.Tests
 {
@@ -27,9 +28,9 @@ namespace BusMapProject.Tests
         {
             Assert.Equal(new[] { "S01>S06", "S06>S01" }, FindVirtualRoutes());
 
-            UpdateMapBL.CreateWalkingRouteBL("320", "240");
-            UpdateMapBL.CreateWalkingRouteBL("320", "900");
-            Assert.Equal(2, UpdateMapBL.iCount);
+            WC_UpdateMapUI screen = new WC_UpdateMapUI();
+            Assert.Equal(1, screen.CreateWalkingRoute("320", "240"));
+            Assert.Equal(2, screen.CreateWalkingRoute("320", "900"));
 
             List<BusRouteDTO> routes = new DA().LoadAllBusRoute();
             BusRouteDTO walk = routes.Single(r => r.nRouteID > 52);

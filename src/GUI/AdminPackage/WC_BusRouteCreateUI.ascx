@@ -3,6 +3,9 @@
 <p>Chọn lần lượt các trạm của tuyến:</p>
 <div id="stops"></div>
 <table id="picked" border="1"><tr><td><b>Trạm</b></td><td><b>Đoạn đường từ trạm trước</b></td><td><b>Chiều ngược lại</b></td></tr></table>
+Số tuyến: <input id="txtNumber" type="text" /> Tên tuyến: <input id="txtName" type="text" />
+<input id="btnSave" type="button" value="Lưu tuyến" onclick="saveRoute()" />
+<div id="result"></div>
 <script type="text/javascript">
     var pickedStops = [];
     WC_BusRouteCreateUI.loadAllBusStopInfo(function (ids) {
@@ -29,5 +32,10 @@
             WC_BusRouteCreateUI.CheckLine(prev, id, function (r) { reverse.textContent = r.error || r.value; });
         }
         pickedStops.push(id);
+    }
+    function saveRoute() {
+        WC_BusRouteCreateUI.SaveRoute(txtNumber.value, txtName.value, pickedStops.join(','), function (r) {
+            document.getElementById('result').textContent = r.error || r.value;
+        });
     }
 </script>

@@ -30,6 +30,21 @@ namespace BusMapProject.BUS.GUI.AdminPackage
             }
             return "not match";
         }
+        //Lưu tuyến: số tuyến, tên và các đoạn đường giữa các trạm đã chọn theo thứ tự ("S01,S04,S07")
+        [AjaxMethod]
+        public string SaveRoute(int number, string name, string stops)
+        {
+            BusRouteDTO route = new BusRouteDTO(number, name);
+            string[] bs = stops.Split(',');
+            for (int i = 1; i < bs.Length; i++)
+            {
+                BUSLineDTO found = ProcessingROUTEClass.linelist.Find(l => l.sourceNode.Equals(bs[i - 1]) && l.targetNode.Equals(bs[i]));
+                if (found == null)
+                    return "not match";
+                route.line.Add(found);
+            }
+            return new ProcessingROUTEClass().addRoute(new List<BusRouteDTO> { route });
+        }
         [AjaxMethod]
         public string CheckLine(string bs1, string bs2)
         {

@@ -2,6 +2,9 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Ajax;
+using BusMapProject.BUS.BusinessLogic;
+using BusMapProject.BUS.DataTransferObject;
 
 namespace BusMapProject.BUS.GUI.AdminPackage
 {
@@ -9,7 +12,12 @@ namespace BusMapProject.BUS.GUI.AdminPackage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            Utility.RegisterTypeForAjax(typeof(WC_BusRouteEditUI));
+        }
+        [AjaxMethod]
+        public Boolean EditRoute(int id, string name)
+        {
+            return new ProcessingROUTEClass().editRoute(new BusRouteDTO(id, name));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Ajax;
 
 namespace BusMapProject.BUS.GUI.AdminPackage
 {
@@ -9,7 +10,8 @@ namespace BusMapProject.BUS.GUI.AdminPackage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            //clickedit trong bảng trạm của tuyến tải trạm qua WC_BusStopViewListUI.load
+            Utility.RegisterTypeForAjax(typeof(WC_BusStopViewListUI));
         }
     }
 }

@@ -44,6 +44,11 @@ namespace BusMapProject.BUS.GUI.AdminPackage
 
             return ProcessingBUSSTOPClass.UpdateBusStop(busStop);
         }
+        [AjaxMethod]
+        public string ChangeStatus(string id, int status)
+        {
+            return ProcessingBUSSTOPClass.changeStatus(id, status);
+        }
         #endregion
     }
 }

@@ -27,9 +27,4 @@
             if (r.error) document.getElementById('routeTable').textContent = r.error;
         });
     }
-    // Tải trạm được chọn rồi mở màn hình chi tiết trạm
-    function clickedit(id) {
-        window.event.preventDefault();
-        WC_BusStopViewListUI.load(id, function () { location.href = 'DefaultA.aspx?viewtype=stopdetailed'; });
-    }
 </script>
