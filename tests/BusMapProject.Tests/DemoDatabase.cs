@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Mono.Data.Sqlite;
@@ -34,6 +36,19 @@ namespace BusMapProject.Tests
                 using (SqliteCommand cmd = new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BUS_demo.sql")), con))
                     cmd.ExecuteNonQuery();
             }
+        }
+
+        // The virtual routes that the map update screen finds on load, as "begin>end".
+        protected static string[] FindVirtualRoutes()
+        {
+            string msg = "";
+            UpdateMapBL.arrVirtualRoute_BSBegin.Clear();
+            UpdateMapBL.arrVirtualRoute_BSEnd.Clear();
+            UpdateMapBL.iCount = 0;
+            FindBusPathBL.LoadAllBusStopBL(ref msg);
+            foreach (DataRow row in FindBusPathBL.loadBusStopListBL().Rows)
+                UpdateMapBL.UpdateVirtualRouteBL(ref msg, row);
+            return UpdateMapBL.arrVirtualRoute_BSBegin.Cast<string>().Zip(UpdateMapBL.arrVirtualRoute_BSEnd.Cast<string>(), (a, b) => a + ">" + b).ToArray();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

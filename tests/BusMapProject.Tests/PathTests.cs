@@ -30,13 +30,7 @@ namespace BusMapProject.Tests
         // The walking route S06 -> S01 that the map update makes from the demo data's virtual routes.
         private static void WalkFromS06ToS01()
         {
-            string msg = "";
-            UpdateMapBL.arrVirtualRoute_BSBegin.Clear();
-            UpdateMapBL.arrVirtualRoute_BSEnd.Clear();
-            UpdateMapBL.iCount = 0;
-            FindBusPathBL.LoadAllBusStopBL(ref msg);
-            foreach (DataRow row in FindBusPathBL.loadBusStopListBL().Rows)
-                UpdateMapBL.UpdateVirtualRouteBL(ref msg, row);
+            FindVirtualRoutes();
             UpdateMapBL.CreateWalkingRouteBL("320", "1200");
             UpdateMapBL.CreateWalkingRouteBL("320", "240");
         }

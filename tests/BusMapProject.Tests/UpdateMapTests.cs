@@ -11,18 +11,6 @@ namespace BusMapProject.Tests
 {
     public class UpdateMapTests : DemoDatabase
     {
-        private static string[] FindVirtualRoutes()
-        {
-            string msg = "";
-            UpdateMapBL.arrVirtualRoute_BSBegin.Clear();
-            UpdateMapBL.arrVirtualRoute_BSEnd.Clear();
-            UpdateMapBL.iCount = 0;
-            FindBusPathBL.LoadAllBusStopBL(ref msg);
-            foreach (DataRow row in FindBusPathBL.loadBusStopListBL().Rows)
-                UpdateMapBL.UpdateVirtualRouteBL(ref msg, row);
-            return UpdateMapBL.arrVirtualRoute_BSBegin.Cast<string>().Zip(UpdateMapBL.arrVirtualRoute_BSEnd.Cast<string>(), (a, b) => a + ">" + b).ToArray();
-        }
-
         [Fact]
         public void NearbyStopsNotJoinedBecomeVirtualRoutesAndShortWalksAreSaved()
         {
