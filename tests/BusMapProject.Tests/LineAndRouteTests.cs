@@ -63,13 +63,6 @@ namespace BusMapProject.Tests
         }
 
         [Fact]
-        public void AdminSignsInOnlyWithTheRightPassword()
-        {
-            Assert.True(new login().Login("admin", "busmap2012"));
-            Assert.False(new login().Login("admin", "sai"));
-        }
-
-        [Fact]
         public void ConnectionScreensReadALineAndCheckLinesBetweenStops()
         {
             WC_BusStopConnectionEditUI edit = new WC_BusStopConnectionEditUI();

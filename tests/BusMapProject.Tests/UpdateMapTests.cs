@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using Xunit;
 using BusMapProject.BUS.BusinessLogic;

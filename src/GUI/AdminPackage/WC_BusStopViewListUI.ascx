@@ -23,8 +23,8 @@
     });
     function loadRoute() {
         WC_BusStopViewListUI.LoadBusStopByBRID(document.getElementById('txtRoute').value, function (r) {
-            document.getElementById('routeTable').innerHTML = r.error ? '' : r.value;
             if (r.error) document.getElementById('routeTable').textContent = r.error;
+            else document.getElementById('routeTable').innerHTML = r.value;
         });
     }
 </script>
