@@ -3,6 +3,7 @@ using System.Web;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
+using System.Runtime.CompilerServices;
 using BusMapProject.BUS.DataAccess;
 
 
@@ -40,6 +41,7 @@ namespace BusMapProject.BUS.BusinessLogic
         /// including null, falls back to the shortest path. Only the first cell of the first result
         /// row is used, as the result ID for loading the path points.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void ViewBusPathByBusStopBL(ref String strMessageLog,string strResultType, string strBusStopID_Begin, string strBusStopID_End)
         {
             string strResultID="";
@@ -101,6 +103,7 @@ namespace BusMapProject.BUS.BusinessLogic
         /// Rebuilds the static stop cache used by the map. The index is reset first so readers see
         /// zero stops while loading; it is set to the final count only at the end.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void LoadAllBusStopBL(ref String strMessageLog)
         {
             arrAllBusStopCoorX.Clear();
@@ -135,11 +138,11 @@ namespace BusMapProject.BUS.BusinessLogic
                         if (strRoute.Length > 0)
                             strRoute = strRoute.Substring(1, strRoute.Length - 1);
 
-                        // A route list is added only when its query succeeds, so this list can be
-                        // shorter than the ID and coordinate lists.
                         arrAllBusStopRouteList.Add(strRoute);
                         strRoute = "";
                     }
+                    else
+                        arrAllBusStopRouteList.Add("");
                 }
                 iAllBusStopIndex = arrAllBusStopCoorX.Count;
             }
@@ -160,11 +163,12 @@ namespace BusMapProject.BUS.BusinessLogic
         /// Each row is read by position: 0 stop ID, 1 stop name, 3 and 4 coordinates, 6 transport
         /// type, 7 route ID.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void ViewDetailAtLeastRouteBL(ref String strMessageLog, String strBusStopBegin, String strBusStopEnd)
         {
-            // Every detail method clears the same static lists first. Because these are static
-            // fields on an ASP.NET site, they are shared by all requests, so two requests running
-            // at once overwrite each other's results.
+            // Every detail method clears the same static lists first. These static fields are
+            // shared by all requests on an ASP.NET site, so the methods that fill them run one at
+            // a time.
             arrBusStopByRouteCoorX.Clear();
             arrBusStopByRouteCoorY.Clear();
             arrBusStopByRouteName.Clear();
@@ -189,9 +193,8 @@ namespace BusMapProject.BUS.BusinessLogic
                     foreach (DataRow dr in dtb.Rows)
                     {
                         // One extra query runs per stop to build its comma-joined route list. If
-                        // that query returns null, nothing is added to the route list, so this
-                        // list can end up shorter than the coordinate lists and its indexes no
-                        // longer line up with them.
+                        // that query returns null, an empty route list is added, so its indexes
+                        // still line up with the coordinate lists.
                         dtbRouteList = BusStopDA.ViewListRoute_ByBusStop(ref strMessageLog, dr[0].ToString());
                         if (dtbRouteList != null)
                         {
@@ -209,6 +212,8 @@ namespace BusMapProject.BUS.BusinessLogic
                             arrBusStopByRouteList.Add(strRouteList);
                             strRouteList = "";
                         }
+                        else
+                            arrBusStopByRouteList.Add("");
 
                         arrBusStopByRouteCoorX.Add(dr[3].ToString());
                         arrBusStopByRouteCoorY.Add(dr[4].ToString());
@@ -281,9 +286,10 @@ namespace BusMapProject.BUS.BusinessLogic
 
                     }
 
-                    // Closes the last leg with "get off route N" for the final row's route. This
-                    // text is added even when the final leg is a walking leg.
-                    strThongTinDuongDi += " và xuống <b>tuyến số " + iPrevBusRouteID+ "</b>";
+                    // Closes the last leg with "get off route N" for the final row's route, unless
+                    // the final leg is a walking leg.
+                    if (strPrevTransportType != "2")
+                        strThongTinDuongDi += " và xuống <b>tuyến số " + iPrevBusRouteID+ "</b>";
                     iBusStopByRouteIndex = arrBusStopByRouteCoorX.Count;
 
                 }
@@ -299,6 +305,7 @@ namespace BusMapProject.BUS.BusinessLogic
         /// Same row layout and direction-building rules as the fewest-routes detail, but the data
         /// comes from the fewest-stops query.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void ViewDetailAtLeastBSBL(ref String strMessageLog, String strBusStopBegin, String strBusStopEnd)
         {
             arrBusStopByRouteCoorX.Clear();
@@ -337,6 +344,8 @@ namespace BusMapProject.BUS.BusinessLogic
                             arrBusStopByRouteList.Add(strRouteList);
                             strRouteList = "";
                         }
+                        else
+                            arrBusStopByRouteList.Add("");
 
                         arrBusStopByRouteCoorX.Add(dr[3].ToString());
                         arrBusStopByRouteCoorY.Add(dr[4].ToString());
@@ -395,7 +404,8 @@ namespace BusMapProject.BUS.BusinessLogic
 
                     }
                     
-                    strThongTinDuongDi += " và xuống <b>tuyến số " + iPrevBusRouteID + "</b>";
+                    if (strPrevTransportType != "2")
+                        strThongTinDuongDi += " và xuống <b>tuyến số " + iPrevBusRouteID + "</b>";
                     iBusStopByRouteIndex = arrBusStopByRouteCoorX.Count;
 
                 }
@@ -410,6 +420,7 @@ namespace BusMapProject.BUS.BusinessLogic
         /// Same row layout and direction-building rules as the fewest-routes detail, but the data
         /// comes from the shortest-path query.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void ViewDetailShortestPathBL(ref String strMessageLog, String strBusStopBegin, String strBusStopEnd)
         {
             arrBusStopByRouteCoorX.Clear();
@@ -449,6 +460,8 @@ namespace BusMapProject.BUS.BusinessLogic
                             arrBusStopByRouteList.Add(strRouteList);
                             strRouteList = "";
                         }
+                        else
+                            arrBusStopByRouteList.Add("");
 
                         arrBusStopByRouteCoorX.Add(dr[3].ToString());
                         arrBusStopByRouteCoorY.Add(dr[4].ToString());
@@ -506,7 +519,8 @@ namespace BusMapProject.BUS.BusinessLogic
 
                     }
 
-                    strThongTinDuongDi += " và xuống <b>tuyến số " + iPrevBusRouteID + "</b>";
+                    if (strPrevTransportType != "2")
+                        strThongTinDuongDi += " và xuống <b>tuyến số " + iPrevBusRouteID + "</b>";
                     iBusStopByRouteIndex = arrBusStopByRouteCoorX.Count;
 
                 }
@@ -522,6 +536,7 @@ namespace BusMapProject.BUS.BusinessLogic
         /// coordinates here, not 3 and 4 as in the detail queries. The returned list is the shared
         /// static instance, so it is cleared by the next call to any detail method.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static ArrayList ViewBusStopDetailByNameBL(ref String strMessageLog, String strAddress)
         {
             arrBusStopByRouteCoorX.Clear();
@@ -536,8 +551,8 @@ namespace BusMapProject.BUS.BusinessLogic
 
             DataTable dtb = BusStopDA.ViewBusStopDetailByNameDA(ref strMessageLog, strAddress);
 
-            // The table is not checked for null, unlike the other methods, so a failed query
-            // throws NullReferenceException here.
+            if (dtb == null)
+                return arrBusStopByRouteList;
             foreach (DataRow dr in dtb.Rows)
             {
                 dtbRouteList = BusStopDA.ViewListRoute_ByBusStop(ref strMessageLog, dr[0].ToString());
@@ -554,6 +569,8 @@ namespace BusMapProject.BUS.BusinessLogic
                     arrBusStopByRouteList.Add(strRouteList);
                     strRouteList = "";
                 }
+                else
+                    arrBusStopByRouteList.Add("");
 
 
                 arrBusStopByRouteName.Add("<b>" + dr[0].ToString() + "</b><br>" + dr[1].ToString());
@@ -562,8 +579,8 @@ namespace BusMapProject.BUS.BusinessLogic
                 arrBusStopByRouteID.Add(dr[0].ToString());
             }
 
-            // The count comes from the table's row count, but the route-list entry may be skipped
-            // for some rows, so this count can be larger than the returned list.
+            // The count comes from the table's row count, which matches the returned list because
+            // every row adds one route-list entry.
             iBusStopByRouteIndex = dtb.Rows.Count;
             return arrBusStopByRouteList;
            

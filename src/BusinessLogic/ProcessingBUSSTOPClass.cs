@@ -16,7 +16,12 @@ namespace BusMapProject.BUS.BusinessLogic
     public class ProcessingBUSSTOPClass
     {
        public static List<BusStopDTO> bslist = LoadBStopList();
-       public static BusStopDTO detail = new BusStopDTO();
+       //Trạm đang xem chi tiết: riêng cho phiên của mỗi người dùng
+       public static BusStopDTO detail
+       {
+           get { return (BusStopDTO)HttpContext.Current.Session["detail"] ?? new BusStopDTO(); }
+           set { HttpContext.Current.Session["detail"] = value; }
+       }
 
         public static string LoadDetailBSByID(string id, int type)
         {

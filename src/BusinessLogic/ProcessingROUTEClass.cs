@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Runtime.CompilerServices;
 using BusMapProject.BUS.DataAccess;
 using BusMapProject.BUS.DataTransferObject;
 
@@ -123,8 +124,10 @@ namespace BusMapProject.BUS.BusinessLogic
             return lst1;
         }
         //Chon tuyen dường do
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void setlinecontent(int id)
         {
+            lin = new BUSLineDTO();
 
             foreach (BUSLineDTO linet in linelist)
             {

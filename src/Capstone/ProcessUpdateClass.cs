@@ -47,6 +47,7 @@ namespace Capstone
                 a.addLine(b);
             }
             a.nodes = reLine.Count + 1;
+            a.getLength();
             res.Add(a);
         }
         //Lưu 3 kết quả của cặp trạm: quãng đường ngắn nhất, ít trạm nhất, ít tuyến nhất
@@ -56,10 +57,6 @@ namespace Capstone
             {
                 Console.WriteLine("Không có đường đi giữa hai trạm này, không lưu kết quả nào");
                 return;
-            }
-            foreach (ResultDTO r in res)
-            {
-                r.getLength();
             }
             string begin = res[0].line[0].sourceNode;
             string end = res[0].line[res[0].line.Count - 1].targetNode;

@@ -168,7 +168,7 @@ namespace BusMapProject.BUS.DataTransferObject
             // 1: create the first path
             foreach (var iLinePath in line[0].nRoute)
             {
-                foreach (var iLinePath1 in line[1].nRoute)
+                foreach (var iLinePath1 in line[line.Count > 1 ? 1 : 0].nRoute)
                 {
                     if (iLinePath == iLinePath1)
                     {
@@ -201,7 +201,7 @@ namespace BusMapProject.BUS.DataTransferObject
                     }
                     if (iCount == 0)
                     {
-                        pathArr.RemoveAt(j);
+                        pathArr.RemoveAt(j--);
                     }
                 }
                 if (pathArr.Count == 0)

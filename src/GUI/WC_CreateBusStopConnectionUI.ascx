@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="WC_CreateBusStopConnectionUI.ascx.cs" Inherits="BusMapProject.BUS.GUI.WC_CreateBusStopConnectionUI" %>
 <%@ Import Namespace="BusMapProject.BUS.BusinessLogic" %>
 <h3>Thêm đoạn đường</h3>
-Trạm đầu: <select id="bs1"><% foreach (string id in FindBusPathBL.arrAllBusStopID) { %><option><%: id %></option><% } %></select>
+Trạm đầu: <select id="bs1"><% lock (typeof(FindBusPathBL)) foreach (string id in FindBusPathBL.arrAllBusStopID) { %><option><%: id %></option><% } %></select>
 Trạm cuối: <select id="bs2"></select><br />
 Chiều dài: <input id="txtLength" type="text" /><br />
 Các điểm (:x,y:x,y): <input id="txtCoord" type="text" size="60" /><br />

@@ -20,25 +20,32 @@ namespace BusMapProject.BUS.GUI
             FindBusPathBL.LoadAllBusStopBL(ref strMsg);
             if (strMsg != "")
                 return;
-            UpdateMapBL.arrVirtualRoute_BSBegin.Clear();
-            UpdateMapBL.arrVirtualRoute_BSBegin_CoorX.Clear();
-            UpdateMapBL.arrVirtualRoute_BSBegin_CoorY.Clear();
-            UpdateMapBL.arrVirtualRoute_BSEnd.Clear();
-            UpdateMapBL.arrVirtualRoute_BSEnd_CoorX.Clear();
-            UpdateMapBL.arrVirtualRoute_BSEnd_CoorY.Clear();
-            UpdateMapBL.iCount = 0;
-            DataTable dt = FindBusPathBL.loadBusStopListBL();
-            foreach (DataRow row in dt.Rows)
+            //Các danh sách tuyến ảo dùng chung cho mọi yêu cầu: mỗi lần chỉ một yêu cầu nạp lại hoặc đọc
+            lock (UpdateMapBL.arrVirtualRoute_BSBegin)
             {
-                UpdateMapBL.UpdateVirtualRouteBL(ref strVirtualMsg, row);
+                UpdateMapBL.arrVirtualRoute_BSBegin.Clear();
+                UpdateMapBL.arrVirtualRoute_BSBegin_CoorX.Clear();
+                UpdateMapBL.arrVirtualRoute_BSBegin_CoorY.Clear();
+                UpdateMapBL.arrVirtualRoute_BSEnd.Clear();
+                UpdateMapBL.arrVirtualRoute_BSEnd_CoorX.Clear();
+                UpdateMapBL.arrVirtualRoute_BSEnd_CoorY.Clear();
+                UpdateMapBL.iCount = 0;
+                DataTable dt = FindBusPathBL.loadBusStopListBL();
+                foreach (DataRow row in dt.Rows)
+                {
+                    UpdateMapBL.UpdateVirtualRouteBL(ref strVirtualMsg, row);
+                }
             }
         }
         //Quãng đường và thời gian đi bộ (giây) của tuyến ảo hiện tại; trả về số tuyến ảo đã xử lý
         [AjaxMethod]
         public Int32 CreateWalkingRoute(String strDistance, String strTimeTravel)
         {
-            UpdateMapBL.CreateWalkingRouteBL(strDistance, strTimeTravel);
-            return UpdateMapBL.iCount;
+            lock (UpdateMapBL.arrVirtualRoute_BSBegin)
+            {
+                UpdateMapBL.CreateWalkingRouteBL(strDistance, strTimeTravel);
+                return UpdateMapBL.iCount;
+            }
         }
     }
 }

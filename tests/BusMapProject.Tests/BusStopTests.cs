@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Net;
+using System.Web;
+using System.Web.SessionState;
 using Xunit;
 using BusMapProject.BUS.BusinessLogic;
 using BusMapProject.BUS.GUI.AdminPackage;
@@ -64,10 +66,25 @@ namespace BusMapProject.Tests
             Assert.Contains("Bến xe Chợ Lớn", found);
             Assert.DoesNotContain("Nhà hát", found);
 
+            // two admins open a stop's detail in turn; each keeps the stop they chose
+            HttpContext first = NewSession(), second = NewSession();
             WC_BusStopViewListUI list = new WC_BusStopViewListUI();
+            HttpContext.Current = first;
             list.load("S07");
+            HttpContext.Current = second;
+            list.load("S02");
+            HttpContext.Current = first;
             Assert.Equal("Đại học Khoa học Tự nhiên", list.LoadBusStopDetailType(2));
             Assert.Equal("10.7626", list.LoadBusStopDetailType(3));
+        }
+
+        // A request with a session of its own, as the site gives each signed-in admin.
+        private static HttpContext NewSession()
+        {
+            HttpContext context = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer(Guid.NewGuid().ToString(),
+                new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            return context;
         }
 
         [Fact]
@@ -90,6 +107,7 @@ namespace BusMapProject.Tests
             Assert.NotEqual("", msg);
             Assert.Equal(0, FindBusPathBL.iAllBusStopIndex);
             Assert.Null(FindBusPathBL.loadBusStopListBL());
+            Assert.Empty(FindBusPathBL.ViewBusStopDetailByNameBL(ref msg, "Dân Chủ"));
         }
     }
 }

@@ -70,6 +70,9 @@ namespace BusMapProject.Tests
             Assert.Equal("S07", edit.LoadLineContent(13, 2));
             Assert.Equal(":10.7702,106.6817", edit.LoadLineContent(13, 3));
             Assert.Equal("1700", edit.LoadLineContent(13, 4));
+            // a line that isn't there shows nothing of the line read before it
+            Assert.Null(edit.LoadLineContent(999, 1));
+            Assert.Equal("0", edit.LoadLineContent(999, 4));
 
             WC_BusRouteCreateUI route = new WC_BusRouteCreateUI();
             Assert.Equal(":10.757,106.6715:10.7531,106.6642", route.CheckLineS("S07", "S05"));

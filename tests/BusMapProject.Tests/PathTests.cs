@@ -111,5 +111,15 @@ namespace BusMapProject.Tests
             Assert.Single(res);
             Assert.Equal(new[] { ab, bc }, res[0].line.ToArray());
         }
+
+        [Fact]
+        public void ChangesAreCountedWhenEveryRouteEndsAndOnAPathOfOneLine()
+        {
+            BUSLineDTO ab = new BUSLineDTO("A", "B", 1, new cPoint()), bc = new BUSLineDTO("B", "C", 1, new cPoint()), cd = new BUSLineDTO("C", "D", 1, new cPoint());
+            ab.addRoute(1); ab.addRoute(2); bc.addRoute(1); bc.addRoute(2); cd.addRoute(3);
+            ResultDTO path = new ResultDTO(0, 4, new List<BUSLineDTO> { ab, bc, cd });
+            Assert.StartsWith("1 times", path.getNumberofchangesbroute());
+            Assert.StartsWith("0 times", new ResultDTO(0, 2, new List<BUSLineDTO> { ab }).getNumberofchangesbroute());
+        }
     }
 }

@@ -77,24 +77,27 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         [AjaxMethod]
         public string LoadLineContent(int id, int t)
         {
-            ProcessingROUTEClass.setlinecontent(id);
-            if (t == 1)
+            lock (typeof(ProcessingROUTEClass))
             {
-                return ProcessingROUTEClass.bst1.BusStopID;
+                ProcessingROUTEClass.setlinecontent(id);
+                if (t == 1)
+                {
+                    return ProcessingROUTEClass.bst1.BusStopID;
+                }
+                else if (t == 2)
+                {
+                    return ProcessingROUTEClass.bst2.BusStopID;
+                }
+                else if (t == 3)
+                {
+                    return ProcessingROUTEClass.connectionpoint;
+                }
+                else if (t == 4)
+                {
+                    return ProcessingROUTEClass.lin.nLength.ToString();
+                }
+                return "";
             }
-            else if (t == 2)
-            {
-                return ProcessingROUTEClass.bst2.BusStopID;
-            }
-            else if (t == 3)
-            {
-                return ProcessingROUTEClass.connectionpoint;
-            }
-            else if (t == 4)
-            {
-                return ProcessingROUTEClass.lin.nLength.ToString();
-            }
-            return "";
         }
         #endregion
     }
