@@ -23,15 +23,15 @@ namespace Capstone
     {
         public void Core(string fnode, string node, List<BUSLineDTO> result, string lnode, List<BUSLineDTO> line, List<ResultDTO> res)
         {
-            if (node.Equals(lnode))
+            if (node.Equals(lnode) && result.Count > 0)
             {
                 SetResult(result, fnode, res);
                 Console.WriteLine();
             }
             foreach (BUSLineDTO lineelement in line)
             {
-                //không đi lại trạm đã có trên đường đi
-                if (lineelement.sourceNode.Equals(node) && !lineelement.targetNode.Equals(fnode) && !result.Exists(l => l.targetNode.Equals(lineelement.targetNode)))
+                //không đi lại trạm đã có trên đường đi, không đi đoạn đường chưa có tuyến nào chạy
+                if (lineelement.sourceNode.Equals(node) && !lineelement.targetNode.Equals(fnode) && !result.Exists(l => l.targetNode.Equals(lineelement.targetNode)) && lineelement.nRoute.Count > 0)
                 {
                     result.Add(lineelement);
                     Core(fnode, lineelement.targetNode, result, lnode, line, res);

@@ -5,6 +5,7 @@ using Xunit;
 using Capstone;
 using BusMapProject.BUS.BusinessLogic;
 using BusMapProject.BUS.DataTransferObject;
+using BusMapProject.BUS.GUI;
 
 namespace BusMapProject.Tests
 {
@@ -87,6 +88,7 @@ namespace BusMapProject.Tests
         {
             ProcessingBUSSTOPClass.addBStop(new BusStopDTO("S09", "Chợ Tân Định", 10.7887f, 106.6902f, 1));
             Assert.Contains("Không có đường đi giữa hai trạm này", Navigate("S01", "S09"));
+            Assert.Contains("Không có đường đi giữa hai trạm này", Navigate("S03", "S03"));
 
             string msg = "";
             FindBusPathBL.ViewBusPathByBusStopBL(ref msg, null, "S01", "S09");
@@ -99,6 +101,9 @@ namespace BusMapProject.Tests
         public void PathOfOneLineRidesTheLinesFirstRoute()
         {
             Assert.Contains("Ít trạm nhất: S07S05, tuyến 19", Navigate("S07", "S05"));
+            // a connection that no route runs on yet is not ridden
+            new WC_CreateBusStopConnectionUI().AddNewConnection("S03", "S05", "5000", ":10.76,106.68");
+            Assert.Contains("Ít trạm nhất: S03S02S06S08S07S05", Navigate("S03", "S05"));
         }
 
         [Fact]
@@ -106,6 +111,7 @@ namespace BusMapProject.Tests
         {
             BUSLineDTO ab = new BUSLineDTO("A", "B", 1, new cPoint()), ba = new BUSLineDTO("B", "A", 1, new cPoint());
             BUSLineDTO bc = new BUSLineDTO("B", "C", 1, new cPoint()), cb = new BUSLineDTO("C", "B", 1, new cPoint());
+            ab.addRoute(1); ba.addRoute(1); bc.addRoute(1); cb.addRoute(1);
             List<ResultDTO> res = new List<ResultDTO>();
             new ProcessUPDATEClass().Core("A", "A", new List<BUSLineDTO>(), "C", new List<BUSLineDTO> { ab, ba, bc, cb }, res);
             Assert.Single(res);
