@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Runtime.CompilerServices;
 using BusMapProject.BUS.DataAccess;
 using BusMapProject.BUS.DataTransferObject;
 
@@ -124,7 +123,6 @@ namespace BusMapProject.BUS.BusinessLogic
             return lst1;
         }
         //Chon tuyen dường do
-        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void setlinecontent(int id)
         {
             lin = new BUSLineDTO();
