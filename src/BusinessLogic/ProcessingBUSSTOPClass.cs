@@ -32,7 +32,6 @@ namespace BusMapProject.BUS.BusinessLogic
         //lấy dữ liệu return list vào listview
         public static string LoadBSbyBRID(int ID)
         {
-            DA da = new DA();
             List<BusStopDTO> list = DA.loadBusStopByRouteID(ID);
             int i = 0;
             string strTable = '\n' + "<table width=450 border=1 align=center class=dstram>" + '\n';
@@ -64,9 +63,7 @@ namespace BusMapProject.BUS.BusinessLogic
 
         public static string LoadTable()
         {
-            List<BusStopDTO> lstTable = new List<BusStopDTO>();
-           
-            lstTable = LoadBStopList();
+            List<BusStopDTO> lstTable = LoadBStopList();
             int i = 0;
             string strTable = '\n' + "<table width=450 border=1 align=center class=dstram>" + '\n';
             strTable += "<tr>" + '\n';
@@ -98,8 +95,7 @@ namespace BusMapProject.BUS.BusinessLogic
         public static string SearchByName(string strBStopname)
         {
             DA da = new DA();
-            List<BusStopDTO> result = new List<BusStopDTO>();
-            result = da.LoadSearchBustopAsName(strBStopname);
+            List<BusStopDTO> result = da.LoadSearchBustopAsName(strBStopname);
             int i = 0;
             string strTable = '\n' + "<table width=450 border=1 align=center class=dstram>" + '\n';
             strTable += "<tr>" + '\n';
@@ -129,22 +125,19 @@ namespace BusMapProject.BUS.BusinessLogic
             return strTable;
         }
 
-        public static List<BusMapProject.BUS.DataTransferObject.BusStopDTO> LoadBStopList()
+        public static List<BusStopDTO> LoadBStopList()
         {
             DA da = new DA();
-            List<BusMapProject.BUS.DataTransferObject.BusStopDTO> lstResultTable = new List<BusStopDTO>();
-            lstResultTable = da.LoadAllBusStop();// trả về list chứ data
-            return lstResultTable;
+            return da.LoadAllBusStop();// trả về list chứ data
         }
 
 
 
 
-        public static string LoadBStopDetail(string ID, int type)//date: 2/3/
+        public static string LoadBStopDetail(string ID, int type)
         {
             DA da = new DA();
-            BusStopDTO bs = new BusStopDTO();
-            bs = da.LoadBustopByID(ID); 
+            BusStopDTO bs = da.LoadBustopByID(ID);
             if (type == 1)
             {
                 return bs.BusStopID;
@@ -155,8 +148,7 @@ namespace BusMapProject.BUS.BusinessLogic
             }
             else if (type == 3)
             {
-                    float num = bs.BusStopCoorX;
-                    return num.ToString();
+                return bs.BusStopCoorX.ToString();
             }
             else if (type == 4)
             {
@@ -169,10 +161,9 @@ namespace BusMapProject.BUS.BusinessLogic
             return "fail";
         }
 
-        public static void BSLAB(string id)
+        public static void LoadDetail(string id)
         {
             DA da = new DA();
-            BusStopDTO result = new BusStopDTO();
             detail = da.LoadBustopByID(id);
         }
 
@@ -186,12 +177,12 @@ namespace BusMapProject.BUS.BusinessLogic
                 }
             }
             //kiem tra chieu dai ma tram
-            if (ProcessingCENTERClass.CheckInputValue(bs.BusStopID, 10) == true)
+            if (ProcessingCENTERClass.CheckInputValue(bs.BusStopID, 10))
             {
               return  "Mã trạm dài quá 10 kí tự";
             }
             //kiểm tra tên trạm
-            if (ProcessingCENTERClass.CheckInputValue(bs.BusStopName, 50) == true)
+            if (ProcessingCENTERClass.CheckInputValue(bs.BusStopName, 50))
             {
                 return "Tên trạm dài quá 50 kí tự";
             }
@@ -206,8 +197,7 @@ namespace BusMapProject.BUS.BusinessLogic
         public static string changeStatus(string id, int status)
         {
             DA da = new DA();
-            BusStopDTO bs = new BusStopDTO();
-            bs = da.LoadBustopByID(id);//load trạm dựa vào ID
+            BusStopDTO bs = da.LoadBustopByID(id);//load trạm dựa vào ID
             if (bs.BusStopStatus != status)
             {
                 bs.BusStopStatus = status;
@@ -228,7 +218,7 @@ namespace BusMapProject.BUS.BusinessLogic
             }
             
             //kiểm tra tên trạm
-            if (ProcessingCENTERClass.CheckInputValue(bs.BusStopName, 50) == true)
+            if (ProcessingCENTERClass.CheckInputValue(bs.BusStopName, 50))
             {
                 return "Tên trạm dài quá 50 kí tự";
             }

@@ -11,7 +11,7 @@ namespace BusMapProject.BUS.BusinessLogic
         {
 
             DA d = new DA();
-            if (d.UpdateLine(input) == true)
+            if (d.UpdateLine(input))
             {
                 ProcessingROUTEClass.linelist = ProcessingROUTEClass.loadLineall();
                 return "Sucess";
@@ -23,7 +23,7 @@ namespace BusMapProject.BUS.BusinessLogic
         {
 
             DA d = new DA();
-            if (d.InsertLine(input) == true)
+            if (d.InsertLine(input))
             {
                 ProcessingROUTEClass.linelist = ProcessingROUTEClass.loadLineall();
                 return "Add line sucess";
@@ -43,7 +43,7 @@ namespace BusMapProject.BUS.BusinessLogic
                 return false;
             return true;
         }
-        public static bool isNumberic(string input)
+        public static bool isNumeric(string input)
         {
             if (!Regex.IsMatch(input, "^([0-9]+)$")) return false;
             return true;

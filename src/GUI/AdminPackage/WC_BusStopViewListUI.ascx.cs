@@ -54,37 +54,35 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         [AjaxMethod]
         public void load(string n)
         {
-            ProcessingBUSSTOPClass.BSLAB(n);
+            ProcessingBUSSTOPClass.LoadDetail(n);
         }
         [AjaxMethod]
         public string LoadBusStopDetailType(int type)
         {
-            BusStopDTO temp = ProcessingBUSSTOPClass.detail;
+            BusStopDTO detail = ProcessingBUSSTOPClass.detail;
             if (type == 1)
             {
-                return temp.BusStopID;
+                return detail.BusStopID;
             }
             else
                 if (type == 2)
                 {
-                    return temp.BusStopName;
+                    return detail.BusStopName;
                 }
                 else
                     if (type == 3)
                     {
-                        Single iiiii = temp.BusStopCoorX;
-                        return iiiii.ToString();
+                        return detail.BusStopCoorX.ToString();
                     }
                     else
                         if (type == 4)
                         {
-                            Single iii = temp.BusStopCoorY;
-                            return iii.ToString();
+                            return detail.BusStopCoorY.ToString();
                         }
                         else
                             if (type == 5)
                             {
-                                return temp.BusStopStatus.ToString();
+                                return detail.BusStopStatus.ToString();
                             }
             return "";
         }
