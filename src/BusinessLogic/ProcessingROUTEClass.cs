@@ -11,9 +11,9 @@ namespace BusMapProject.BUS.BusinessLogic
     {
         public static List<BusRouteDTO> busroutelist = LoadRouteList();
         public static List<BUSLineDTO> linelist = loadLineall();
-        public static BUSLineDTO lin = new BUSLineDTO();
-        public static BusStopDTO bst1 = new BusStopDTO();
-        public static BusStopDTO bst2 = new BusStopDTO();
+        public static BUSLineDTO line = new BUSLineDTO();
+        public static BusStopDTO sourceStop = new BusStopDTO();
+        public static BusStopDTO targetStop = new BusStopDTO();
         public static cPoint bs1 = new cPoint();
         public static string connectionpoint = "";
         public static BusRouteDTO getBrByID(int n)
@@ -32,8 +32,7 @@ namespace BusMapProject.BUS.BusinessLogic
         public static List<string> LoadListRouteName()
         {
             List<string> result = new List<string>();
-            List<BusRouteDTO> listroute = new List<BusRouteDTO>();
-            listroute = LoadRouteList();
+            List<BusRouteDTO> listroute = LoadRouteList();
             foreach (BusRouteDTO route in listroute)
             {
                 result.Add(route.strName);
@@ -43,8 +42,7 @@ namespace BusMapProject.BUS.BusinessLogic
         
         public static string LoadTable()
         {
-            List<BusRouteDTO> listroute = new List<BusRouteDTO>();
-            listroute = LoadRouteList();
+            List<BusRouteDTO> listroute = LoadRouteList();
             string k = "\n" + "<table width=450 border=1 align=center class=dstram>" + "\n";
             k += "<tr>" + "\n";
             k += "<td width=22></td>" + "\n";
@@ -77,10 +75,8 @@ namespace BusMapProject.BUS.BusinessLogic
 
         public static List<BusRouteDTO> LoadRouteList()
         {
-            DA dta = new DA();
-            List<BusRouteDTO> routelist = new List<BusRouteDTO>();
-            routelist = dta.LoadAllBusRoute();
-            return routelist;
+            DA da = new DA();
+            return da.LoadAllBusRoute();
         }
 
         public BusRouteDTO LoadRouteDetail(int ID)
@@ -91,8 +87,8 @@ namespace BusMapProject.BUS.BusinessLogic
         public string addRoute(List<BusRouteDTO> route)
         {
 
-            DA dt = new DA();
-            if (dt.InsertRoute(route))
+            DA da = new DA();
+            if (da.InsertRoute(route))
             {
                 busroutelist = LoadRouteList();
                 return "Thêm tuyến thành công";
@@ -106,8 +102,8 @@ namespace BusMapProject.BUS.BusinessLogic
 
         public Boolean editRoute(BusRouteDTO route)
         {
-            DA dt = new DA();
-            if (dt.UpdateRoute(route))
+            DA da = new DA();
+            if (da.UpdateRoute(route))
             {
                 busroutelist = LoadRouteList();
                 return true;
@@ -117,29 +113,29 @@ namespace BusMapProject.BUS.BusinessLogic
         //Load tat ca tuyen duong
         public static List<BUSLineDTO> loadLineall()
         {
-            DA lst = new DA();
-            List<BUSLineDTO> lst1 = new List<BUSLineDTO>();
-            lst.LoadLineAll(lst1);
-            return lst1;
+            DA da = new DA();
+            List<BUSLineDTO> lines = new List<BUSLineDTO>();
+            da.LoadLineAll(lines);
+            return lines;
         }
         //Chon tuyen dường do
         public static void setlinecontent(int id)
         {
-            lin = new BUSLineDTO();
+            line = new BUSLineDTO();
 
             foreach (BUSLineDTO linet in linelist)
             {
                 if (id == linet.LineID)
                 {
-                    lin = linet;
+                    line = linet;
                     break;
                 }
             }
 
-            DA bsLst = new DA();
-            bst1 = bsLst.LoadBustopByID(lin.sourceNode);
-            bst2 = bsLst.LoadBustopByID(lin.targetNode);
-            connectionpoint = bsLst.LoadPointString(id);
+            DA da = new DA();
+            sourceStop = da.LoadBustopByID(line.sourceNode);
+            targetStop = da.LoadBustopByID(line.targetNode);
+            connectionpoint = da.LoadPointString(id);
         }
 
         //0 trả về name-id code của tại điểm guideway

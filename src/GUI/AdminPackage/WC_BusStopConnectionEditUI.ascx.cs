@@ -37,9 +37,9 @@ namespace BusMapProject.BUS.GUI.AdminPackage
                 //hàm kiểm tra có phải số học ko
                 try
                 {
-                    double distance = Double.Parse(leng);
+                    Double.Parse(leng);
                 }
-                catch (FormatException ex)
+                catch (FormatException)
                 {
                     return "Fail2";
                 }
@@ -82,11 +82,11 @@ namespace BusMapProject.BUS.GUI.AdminPackage
                 ProcessingROUTEClass.setlinecontent(id);
                 if (t == 1)
                 {
-                    return ProcessingROUTEClass.bst1.BusStopID;
+                    return ProcessingROUTEClass.sourceStop.BusStopID;
                 }
                 else if (t == 2)
                 {
-                    return ProcessingROUTEClass.bst2.BusStopID;
+                    return ProcessingROUTEClass.targetStop.BusStopID;
                 }
                 else if (t == 3)
                 {
@@ -94,7 +94,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
                 }
                 else if (t == 4)
                 {
-                    return ProcessingROUTEClass.lin.nLength.ToString();
+                    return ProcessingROUTEClass.line.nLength.ToString();
                 }
                 return "";
             }
