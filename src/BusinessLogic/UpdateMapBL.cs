@@ -29,15 +29,14 @@ namespace BusMapProject.BUS.BusinessLogic
                 -------------------------
                 FUNCTION: View Bus Stops In Boundary
                 -------------------------
-                INPUT: (strMessageLog, Parameters saved in Data Transfer Object) - (strMessageLog, umBusStopCoorY, umBusStopCoorY, umBusStopRadius)
+                INPUT: (strMessageLog, Parameters saved in Data Transfer Object) - (strMessageLog, umDTO.BusStopCoorX, umDTO.BusStopCoorY, umDTO.Radius)
                 OUTPUT: A Data Table that show the list of Bus Stop in boundary - dtBusStop
                 -------------------------
                 COMMENT: strMessageLog is ref variable, used in SQL Exception to save the message log for debugging
         */
-        public static DataTable ViewBusStopInBoundaryBL(ref string strMessageLog, UpdateMapDTO umBusStopRadius)
+        public static DataTable ViewBusStopInBoundaryBL(ref string strMessageLog, UpdateMapDTO umDTO)
         {
-            DataTable dtBussStopInBoundary = ResultDA.ViewBusStopInBoundaryDA(ref strMessageLog, umBusStopRadius);
-            return dtBussStopInBoundary;
+            return ResultDA.ViewBusStopInBoundaryDA(ref strMessageLog, umDTO);
         }
 
         /*
@@ -51,8 +50,7 @@ namespace BusMapProject.BUS.BusinessLogic
         */
         public static Int32 CheckBusStopInLineBL(ref string strMessageLog, string strBusStopID1, string strBusStopID2)
         {
-            Int32 iResult = ResultDA.CheckBusStopInLineDA(ref strMessageLog, strBusStopID1, strBusStopID2);
-            return iResult;
+            return ResultDA.CheckBusStopInLineDA(ref strMessageLog, strBusStopID1, strBusStopID2);
         }
 
         /*
@@ -78,24 +76,24 @@ namespace BusMapProject.BUS.BusinessLogic
                 ---------------------------
                 FUNCTION: Update Virtual Route
                 ---------------------------
-                INPUT: (strMessageLog2, data row) - (ref string strMessageLog2, DataRow dr1)
+                INPUT: (strMessageLog, data row) - (ref string strMessageLog, DataRow dr1)
                 OUTPUT: found array list with bus stop id begin and bus stop id end
                 ---------------------------
         */
-        public static void UpdateVirtualRouteBL(ref string strMessageLog2, DataRow dr1)
+        public static void UpdateVirtualRouteBL(ref string strMessageLog, DataRow dr1)
         {
-            UpdateMapDTO umDTO2 = new UpdateMapDTO();
-            DataTable dtBusStop2;
+            UpdateMapDTO umDTO = new UpdateMapDTO();
+            DataTable dtBusStop;
             Int32 iFlag = 0;
-            umDTO2.BusStopCoorX = Convert.ToDouble(dr1[2]).ToString("r");
-            umDTO2.BusStopCoorY = Convert.ToDouble(dr1[3]).ToString("r");
-            umDTO2.Radius = UpdateMapBL.Radius;
-            dtBusStop2 = UpdateMapBL.ViewBusStopInBoundaryBL(ref strMessageLog2, umDTO2);
-            foreach (DataRow dr2 in dtBusStop2.Rows)
+            umDTO.BusStopCoorX = Convert.ToDouble(dr1[2]).ToString("r");
+            umDTO.BusStopCoorY = Convert.ToDouble(dr1[3]).ToString("r");
+            umDTO.Radius = UpdateMapBL.Radius;
+            dtBusStop = UpdateMapBL.ViewBusStopInBoundaryBL(ref strMessageLog, umDTO);
+            foreach (DataRow dr2 in dtBusStop.Rows)
             {
                 if (dr1[0].ToString() != dr2[0].ToString())
                 {
-                    iFlag = UpdateMapBL.CheckBusStopInLineBL(ref strMessageLog2, dr1[0].ToString(), dr2[0].ToString());
+                    iFlag = UpdateMapBL.CheckBusStopInLineBL(ref strMessageLog, dr1[0].ToString(), dr2[0].ToString());
                     if (iFlag == 1)
                     {
                         arrVirtualRoute_BSBegin.Add(dr1[0].ToString());
