@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Collections;
 using System.Data;
-using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using BusMapProject.BUS.DataAccess;
 
@@ -294,10 +293,10 @@ namespace BusMapProject.BUS.BusinessLogic
 
                 }
                 else
-                    strThongTinDuongDi = "Không có kết quả nào phù hợp."; ;
+                    strThongTinDuongDi = "Không có kết quả nào phù hợp.";
             }
             else
-                strThongTinDuongDi = "Không thể kết nối đến cơ sở dữ liệu."; ;
+                strThongTinDuongDi = "Không thể kết nối đến cơ sở dữ liệu.";
             
 
         }
@@ -410,10 +409,10 @@ namespace BusMapProject.BUS.BusinessLogic
 
                 }
                 else
-                    strThongTinDuongDi = "Không có kết quả nào phù hợp."; ;
+                    strThongTinDuongDi = "Không có kết quả nào phù hợp.";
             }
             else
-                strThongTinDuongDi = "Không thể kết nối đến cơ sở dữ liệu."; ;
+                strThongTinDuongDi = "Không thể kết nối đến cơ sở dữ liệu.";
         }
 
         /// <summary>
@@ -525,10 +524,10 @@ namespace BusMapProject.BUS.BusinessLogic
 
                 }
                 else
-                    strThongTinDuongDi = "Không có kết quả nào phù hợp."; ;
+                    strThongTinDuongDi = "Không có kết quả nào phù hợp.";
             }
             else
-                strThongTinDuongDi = "Không thể kết nối đến cơ sở dữ liệu."; ;
+                strThongTinDuongDi = "Không thể kết nối đến cơ sở dữ liệu.";
         }
 
         /// <summary>

@@ -98,12 +98,11 @@ namespace Capstone
         }
         public ResultDTO releaseLeastChange(List<ResultDTO> res)
         {
-                string k = res[0].getnumber();
-                int j = res[0].change;
+                res[0].getnumber();
                 ResultDTO l = res[0];
                 for (int i = 1; i < res.Count; i++)
                 {
-                    k = res[i].getnumber();
+                    res[i].getnumber();
                     if ((l.change) > (res[i].change))
                         l = res[i];
                 }

@@ -9,8 +9,7 @@ namespace BusMapProject.BUS.DataTransferObject
         private string strSoTuyen;
         private string  strTenTuyen;
         private string strLoaiHinhHoatDong;
-        private string
-            strCuLy;
+        private string strCuLy;
         private string strSoChuyen;
         private string strThoiGianChuyen;
         private string strGianCach;
@@ -89,11 +88,11 @@ namespace BusMapProject.BUS.DataTransferObject
             {
                 if (i == (line.Count - 1))
                 {
-                    result = result + k.sourceNode.ToString() + "->" + k.targetNode.ToString();
+                    result = result + k.sourceNode + "->" + k.targetNode;
                 }
                 else
                 {
-                    result = result + k.sourceNode.ToString() + "->";
+                    result = result + k.sourceNode + "->";
                     i++;
                 }
             }

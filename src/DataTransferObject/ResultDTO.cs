@@ -35,7 +35,7 @@ namespace BusMapProject.BUS.DataTransferObject
         }
         public double getLength()
         {
-            length = 0f;
+            length = 0;
             foreach (BUSLineDTO i in line)
             {
                 length += i.nLength;
@@ -50,11 +50,11 @@ namespace BusMapProject.BUS.DataTransferObject
             {
                 if (count == line.Count - 1)
                 {
-                    strRoute += i.sourceNode.ToString() + i.targetNode.ToString();
+                    strRoute += i.sourceNode + i.targetNode;
                 }
                 else
                 {
-                    strRoute += i.sourceNode.ToString();
+                    strRoute += i.sourceNode;
                     count++;
                 }
             }
@@ -134,8 +134,7 @@ namespace BusMapProject.BUS.DataTransferObject
             {
                 if (i.LineID != line[0].LineID)
                 {
-                    int f;
-                    f = getroute(i, line);
+                    int f = getroute(i, line);
                     routeid.Add(f);
                     if (f != flag)
                     {

@@ -45,8 +45,7 @@ namespace BusMapProject.BUS.GUI
             List<string> tempy = new List<string>();
             for (int i = 1; i < lt.Count; i++)
             {
-                string tempa = lt[i];
-                var tempt = tempa.Split(',');
+                var tempt = lt[i].Split(',');
                 tempx.Add(tempt[0]);
                 tempy.Add(tempt[1]);
             }

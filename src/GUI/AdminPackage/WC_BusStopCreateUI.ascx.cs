@@ -22,16 +22,13 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         public string AddNewBusStop(string id, string StrName, string coord)
         {
             //value coord break
-            string[] arr;
-            arr = coord.Split(',');
-            float f = float.Parse(arr[0]);
-            float t = float.Parse(arr[1]);
-            BusStopDTO temp = new BusStopDTO();
-            temp.BusStopID = id;
-            temp.BusStopName = StrName;
-            temp.BusStopCoorX = f;
-            temp.BusStopCoorY = t;
-            return ProcessingBUSSTOPClass.addBStop(temp);
+            string[] arr = coord.Split(',');
+            BusStopDTO busStop = new BusStopDTO();
+            busStop.BusStopID = id;
+            busStop.BusStopName = StrName;
+            busStop.BusStopCoorX = float.Parse(arr[0]);
+            busStop.BusStopCoorY = float.Parse(arr[1]);
+            return ProcessingBUSSTOPClass.addBStop(busStop);
         }
 
     }

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using System.Xml.Linq;
 using BusMapProject.BUS.BusinessLogic;
 using BusMapProject.BUS.DataAccess;
 using BusMapProject.BUS.DataTransferObject;
@@ -34,7 +33,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
             X = float.Parse(strCoor[0]);
             Y = float.Parse(strCoor[1]);
             //Gan id cho trạm
-            busStop = new BusMapProject.BUS.DataTransferObject.BusStopDTO();
+            busStop = new BusStopDTO();
             busStop.BusStopID = id;
             busStop.BusStopName = StrName;
             //gán tọa độ cho trạm
