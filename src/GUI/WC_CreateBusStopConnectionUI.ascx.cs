@@ -49,15 +49,15 @@ namespace BusMapProject.BUS.GUI
                 tempx.Add(tempt[0]);
                 tempy.Add(tempt[1]);
             }
-            cPoint ts = new cPoint();
+            cPoint points = new cPoint();
             int k = 0;
             foreach (string j in tempx)
             {
-                ts.addPoint(float.Parse(tempx[k]), float.Parse(tempy[k]));
+                points.addPoint(float.Parse(tempx[k]), float.Parse(tempy[k]));
                 k++;
             }
-            BUSLineDTO x = new BUSLineDTO(bs1, bs2, double.Parse(leng), ts);
-            return ProcessingCENTERClass.addLine(x);
+            BUSLineDTO line = new BUSLineDTO(bs1, bs2, double.Parse(leng), points);
+            return ProcessingCENTERClass.addLine(line);
         }
         [AjaxMethod]
         public System.Array loadBusRoute_CoorX()
