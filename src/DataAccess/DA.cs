@@ -92,6 +92,26 @@ namespace BusMapProject.BUS.DataAccess
             }
         }
 
+        //Chạy các câu lệnh trong một giao dịch; lỗi cơ sở dữ liệu: ghi thông báo vào strMessageLog và trả về false
+        internal static bool InTransaction(ref string strMessageLog, Action<SqliteConnection> work)
+        {
+            try
+            {
+                using (SqliteConnection con = Open())
+                using (SqliteTransaction tr = con.BeginTransaction())
+                {
+                    work(con);
+                    tr.Commit();
+                }
+                return true;
+            }
+            catch (SqliteException ex)
+            {
+                strMessageLog = ex.Message;
+                return false;
+            }
+        }
+
         internal static double ToDouble(object value)
         {
             return Convert.ToDouble(value, CultureInfo.InvariantCulture);
@@ -203,43 +223,25 @@ namespace BusMapProject.BUS.DataAccess
 
         public bool InsertLine(BUSLineDTO line)
         {
-            try
+            string strMessageLog = "";
+            return InTransaction(ref strMessageLog, con =>
             {
-                using (SqliteConnection con = Open())
-                using (SqliteTransaction tr = con.BeginTransaction())
-                {
-                    line.LineID = (int)Execute(con, "INSERT INTO Line (SourceBusStopID, TargetBusStopID, Length) VALUES (@p0, @p1, @p2)",
-                        line.sourceNode, line.targetNode, line.nLength);
-                    InsertPoints(con, line);
-                    tr.Commit();
-                }
-                return true;
-            }
-            catch (SqliteException)
-            {
-                return false;
-            }
+                line.LineID = (int)Execute(con, "INSERT INTO Line (SourceBusStopID, TargetBusStopID, Length) VALUES (@p0, @p1, @p2)",
+                    line.sourceNode, line.targetNode, line.nLength);
+                InsertPoints(con, line);
+            });
         }
 
         public bool UpdateLine(BUSLineDTO line)
         {
-            try
+            string strMessageLog = "";
+            return InTransaction(ref strMessageLog, con =>
             {
-                using (SqliteConnection con = Open())
-                using (SqliteTransaction tr = con.BeginTransaction())
-                {
-                    Execute(con, "UPDATE Line SET SourceBusStopID = @p1, TargetBusStopID = @p2, Length = @p3 WHERE LineID = @p0",
-                        line.LineID, line.sourceNode, line.targetNode, line.nLength);
-                    Execute(con, "DELETE FROM Point WHERE LineID = @p0", line.LineID);
-                    InsertPoints(con, line);
-                    tr.Commit();
-                }
-                return true;
-            }
-            catch (SqliteException)
-            {
-                return false;
-            }
+                Execute(con, "UPDATE Line SET SourceBusStopID = @p1, TargetBusStopID = @p2, Length = @p3 WHERE LineID = @p0",
+                    line.LineID, line.sourceNode, line.targetNode, line.nLength);
+                Execute(con, "DELETE FROM Point WHERE LineID = @p0", line.LineID);
+                InsertPoints(con, line);
+            });
         }
 
         //Chuỗi điểm ":x1,y1:x2,y2" như màn hình đoạn đường gửi lên
@@ -291,27 +293,18 @@ namespace BusMapProject.BUS.DataAccess
 
         public bool InsertRoute(List<BusRouteDTO> routes)
         {
-            try
+            string strMessageLog = "";
+            return InTransaction(ref strMessageLog, con =>
             {
-                using (SqliteConnection con = Open())
-                using (SqliteTransaction tr = con.BeginTransaction())
+                foreach (BusRouteDTO route in routes)
                 {
-                    foreach (BusRouteDTO route in routes)
+                    Execute(con, "INSERT INTO BusRoute (RouteID, RouteName, TransportType) VALUES (@p0, @p1, 1)", route.nRouteID, route.strName);
+                    for (int i = 0; i < route.line.Count; i++)
                     {
-                        Execute(con, "INSERT INTO BusRoute (RouteID, RouteName, TransportType) VALUES (@p0, @p1, 1)", route.nRouteID, route.strName);
-                        for (int i = 0; i < route.line.Count; i++)
-                        {
-                            Execute(con, "INSERT INTO RouteLine (RouteID, Seq, LineID) VALUES (@p0, @p1, @p2)", route.nRouteID, i + 1, route.line[i].LineID);
-                        }
+                        Execute(con, "INSERT INTO RouteLine (RouteID, Seq, LineID) VALUES (@p0, @p1, @p2)", route.nRouteID, i + 1, route.line[i].LineID);
                     }
-                    tr.Commit();
                 }
-                return true;
-            }
-            catch (SqliteException)
-            {
-                return false;
-            }
+            });
         }
         #endregion
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Mono.Data.Sqlite;
 using BusMapProject.BUS.DataTransferObject;
 
 namespace BusMapProject.BUS.DataAccess
@@ -51,27 +50,16 @@ namespace BusMapProject.BUS.DataAccess
         //Lưu kết quả (thay kết quả cũ cùng loại của cặp trạm): các đoạn đường theo thứ tự và tuyến đi trên mỗi đoạn
         public static bool InsertResultDA(ref string strMessageLog, string strBusStopBegin, string strBusStopEnd, int iResultType, List<BUSLineDTO> lines, List<int> routes)
         {
-            try
+            return DA.InTransaction(ref strMessageLog, con =>
             {
-                using (SqliteConnection con = DA.Open())
-                using (SqliteTransaction tr = con.BeginTransaction())
+                DA.Execute(con, "DELETE FROM ResultLine WHERE ResultID IN (SELECT ResultID FROM Result WHERE BusStopBegin = @p0 AND BusStopEnd = @p1 AND ResultType = @p2)", strBusStopBegin, strBusStopEnd, iResultType);
+                DA.Execute(con, "DELETE FROM Result WHERE BusStopBegin = @p0 AND BusStopEnd = @p1 AND ResultType = @p2", strBusStopBegin, strBusStopEnd, iResultType);
+                long id = DA.Execute(con, "INSERT INTO Result (BusStopBegin, BusStopEnd, ResultType) VALUES (@p0, @p1, @p2)", strBusStopBegin, strBusStopEnd, iResultType);
+                for (int i = 0; i < lines.Count; i++)
                 {
-                    DA.Execute(con, "DELETE FROM ResultLine WHERE ResultID IN (SELECT ResultID FROM Result WHERE BusStopBegin = @p0 AND BusStopEnd = @p1 AND ResultType = @p2)", strBusStopBegin, strBusStopEnd, iResultType);
-                    DA.Execute(con, "DELETE FROM Result WHERE BusStopBegin = @p0 AND BusStopEnd = @p1 AND ResultType = @p2", strBusStopBegin, strBusStopEnd, iResultType);
-                    long id = DA.Execute(con, "INSERT INTO Result (BusStopBegin, BusStopEnd, ResultType) VALUES (@p0, @p1, @p2)", strBusStopBegin, strBusStopEnd, iResultType);
-                    for (int i = 0; i < lines.Count; i++)
-                    {
-                        DA.Execute(con, "INSERT INTO ResultLine (ResultID, Seq, LineID, RouteID) VALUES (@p0, @p1, @p2, @p3)", id, i + 1, lines[i].LineID, routes[i]);
-                    }
-                    tr.Commit();
+                    DA.Execute(con, "INSERT INTO ResultLine (ResultID, Seq, LineID, RouteID) VALUES (@p0, @p1, @p2, @p3)", id, i + 1, lines[i].LineID, routes[i]);
                 }
-                return true;
-            }
-            catch (SqliteException ex)
-            {
-                strMessageLog = ex.Message;
-                return false;
-            }
+            });
         }
     }
 }
